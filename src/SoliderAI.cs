@@ -100,12 +100,12 @@ public class SoliderAI : MonoBehaviour
             gameObject.GetComponent<CharacterController>().radius = 0f;
             Destroy(gameObject, 1.3f);
 
-            // The last enemy schedules LevelComplete on LevelManager 1 s later. The count itself
-            // lives on LevelManagerold.
+            // The last enemy schedules LevelComplete on LevelManagerold, which holds the count, 1 s
+            // later.
             if (LevelManagerold.Instance.totalEnemies == 0)
             {
                 Debug.Log(LevelManagerold.Instance.totalEnemies);
-                LevelManager.Instance.Invoke("LevelComplete", 1);
+                LevelManagerold.Instance.Invoke("LevelComplete", 1);
 
             }
         }

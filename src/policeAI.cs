@@ -95,7 +95,7 @@ public class policeAI : MonoBehaviour {
          if (LevelManagerold.Instance.totalEnemies == 0) {
             Debug.Log(LevelManagerold.Instance.totalEnemies);
 
-            LevelManager.Instance.Invoke("LevelComplete", 1f);
+            LevelManagerold.Instance.Invoke("LevelComplete", 1f);
          }
       }
    }
