@@ -34,7 +34,7 @@ public class GUI_Manager : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-	
+		unlockedLevels = PlayerPrefs.GetInt ("unlockedLevels", 0);
 	}
 	
 	// Update is called once per frame
