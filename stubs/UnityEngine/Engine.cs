@@ -19,6 +19,14 @@ namespace UnityEngine
 		public static Action<int> loadScene;
 
 		/// <summary>
+		/// The objects that are neither destroyed nor inactive.
+		/// </summary>
+		internal static IEnumerable<GameObject> active
+		{
+			get { return objects.Where(o => o && o.activeSelf); }
+		}
+
+		/// <summary>
 		/// The key reads as pressed during the next frame.
 		/// </summary>
 		public static void PressKey(KeyCode key)
@@ -36,8 +44,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			List<MonoBehaviour> live = objects.Where(o => o && o.activeSelf)
-				.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
+			List<MonoBehaviour> live = active.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
 			foreach (MonoBehaviour b in live.Where(b => !b.started).ToList())
 			{
 				b.started = true;

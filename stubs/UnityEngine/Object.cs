@@ -128,7 +128,7 @@ namespace UnityEngine
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
-			return Engine.objects.Where(o => o && o.activeSelf && o.tag == tag).ToArray();
+			return Engine.active.Where(o => o.tag == tag).ToArray();
 		}
 	}
 

@@ -32,8 +32,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> Live(int layerMask)
 		{
-			return Engine.objects.Where(o => o && o.activeSelf && (layerMask & 1 << o.layer) != 0)
-				.SelectMany(o => o.GetComponents<Collider>());
+			return Engine.active.Where(o => (layerMask & 1 << o.layer) != 0).SelectMany(o => o.GetComponents<Collider>());
 		}
 	}
 
