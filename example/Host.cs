@@ -117,7 +117,7 @@ public static class Host
 				else if (w[0] == "fire")
 					Fire(At(w, 1), Find(w[4]));
 				else
-					Find(w[0]).SendMessage(w[1], w.Length > 2 ? Find(w[2]).GetComponent<Collider>() : null);
+					Send(Find(w[0]), w[1], w.Length > 2 ? Find(w[2]).GetComponent<Collider>() : null);
 				Frame();
 			}
 			return "";
@@ -125,6 +125,22 @@ public static class Host
 		catch (Exception e)
 		{
 			return "can't read '" + line + "': " + e.Message + "\n";
+		}
+	}
+
+	/// <summary>
+	/// A button, hit or trigger: as in the engine, an error in the script is logged and the frame goes
+	/// on; a method that no component has leaves the command unread.
+	/// </summary>
+	static void Send(GameObject target, string method, Collider other)
+	{
+		try
+		{
+			target.SendMessage(method, other);
+		}
+		catch (Exception e) when (!(e is MissingMethodException))
+		{
+			Debug.Log(e);
 		}
 	}
 
@@ -165,15 +181,32 @@ public static class Host
 		foreach (GameObject o in made.Where(o => o && (o.name == "dog" || o.name == "soldier" || o.name == "police")))
 		{
 			dynamic enemy = o.GetComponent<MonoBehaviour>();
-			facts.Add($"{o.name} at {o.transform.position} health {enemy.health} dead {enemy.dead} active {enemy.isActive}");
+			facts.Add($"{o.name} at {o.transform.position} health {enemy.health} dead {enemy.dead} active {enemy.isActive} enabled {enemy.enabled}");
 		}
 		if (player)
 			facts.Add($"Player at {player.transform.position} health {player.health} dead {player.dead} fail {player.fail}");
+		facts.AddRange(made.Where(o => o && (o.name == "camera" || o.name == "fish" || o.name == "projectile")).Select(o => $"{o.name} at {o.transform.position}"));
+		foreach (GameObject o in made.Where(o => o && o.name == "turret"))
+			facts.Add($"turret vp_Shooter {o.GetComponent<vp_Shooter>().enabled} vp_SimpleAITurret {o.GetComponent<vp_SimpleAITurret>().enabled}");
+		facts.Add($"timeUp {gui.timeUp} fishSwam {gui.fishSwam} spearsEnd {gui.spearsEnd}");
+		facts.Add(Sounds("s1", SoundManager.Instance.s1));
+		facts.Add(Sounds("m1", SoundManager.Instance.m1));
+		facts.Add(Sounds("sounds", SoundLibrary.Instance.sounds));
 		facts.Add($"enemies {old.totalEnemies} levelClear {old.levelClear}");
 		facts.Add("interstitials " + Adsapi.Instance.interstitials);
 		facts.Add("url " + Application.openedURL);
 		facts.Add("share " + SocialNetworks.title + " " + SocialNetworks.url);
 		return string.Join("\n", facts) + "\n";
+	}
+
+	/// <summary>
+	/// NAME playing I J ... muted K ...: the indices of the sources that play and of those muted.
+	/// </summary>
+	static string Sounds(string name, AudioSource[] sources)
+	{
+		IEnumerable<int> all = Enumerable.Range(0, sources.Length);
+		return string.Join(" ", new[] { name, "playing" }.Concat(all.Where(i => sources[i].isPlaying).Select(i => "" + i))
+			.Append("muted").Concat(all.Where(i => sources[i].mute).Select(i => "" + i)));
 	}
 
 	static Vector3 At(string[] w, int i)
