@@ -117,7 +117,7 @@ public static class Host
 				else if (w[0] == "fire")
 					Fire(At(w, 1), Find(w[4]));
 				else
-					Send(Find(w[0]), w[1], w.Length > 2 ? Find(w[2]).GetComponent<Collider>() : null);
+					Find(w[0]).SendMessage(w[1], w.Length > 2 ? Find(w[2]).GetComponent<Collider>() : null);
 				Frame();
 			}
 			return "";
@@ -125,22 +125,6 @@ public static class Host
 		catch (Exception e)
 		{
 			return "can't read '" + line + "': " + e.Message + "\n";
-		}
-	}
-
-	/// <summary>
-	/// A button, hit or trigger: as in the engine, an error in the script is logged and the frame goes
-	/// on; a method that no component has leaves the command unread.
-	/// </summary>
-	static void Send(GameObject target, string method, Collider other)
-	{
-		try
-		{
-			target.SendMessage(method, other);
-		}
-		catch (Exception e) when (!(e is MissingMethodException))
-		{
-			Debug.Log(e);
 		}
 	}
 

@@ -103,16 +103,18 @@ namespace UnityEngine
 				o.components.ForEach(c => c.destroyed = true);
 		}
 
-		// As in the engine, an error in one script is logged and the frame goes on.
-		static void Run(MonoBehaviour target, string method)
+		// As in the engine, an error in one script, in a frame or a message, is logged and the frame
+		// goes on. False when the target has no such method.
+		internal static bool Run(Object target, string method, object value = null)
 		{
 			try
 			{
-				Call(target, method);
+				return Call(target, method, value);
 			}
 			catch (Exception e)
 			{
 				Debug.Log(e);
+				return true;
 			}
 		}
 

@@ -118,11 +118,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Calls the method on every component that has it; a message that nothing receives is an error.
+		/// Calls the method on every component that has it, logging a receiver's error; a message that
+		/// nothing receives is an error.
 		/// </summary>
 		public void SendMessage(string methodName, object value = null)
 		{
-			if (components.ToList().Count(c => Engine.Call(c, methodName, value)) == 0)
+			if (components.ToList().Count(c => Engine.Run(c, methodName, value)) == 0)
 				throw new MissingMethodException(name, methodName);
 		}
 
