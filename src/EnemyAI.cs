@@ -49,7 +49,7 @@ public class EnemyAI : MonoBehaviour {
 		print ("t");
 		anim.SetInteger ("doganim", 2);
 		health -= 50;
-		if (health == 0) {
+		if (health <= 0) {
 			
 								Debug.Log (a++);
 								EnemyDeath ();
@@ -118,12 +118,12 @@ public class EnemyAI : MonoBehaviour {
 		if (!anim.GetBool ("Hit")) {
 		
 			// Nothing here clears isActive, so once triggered the chase continues until death.
-			if (Vector3.Distance (this.gameObject.transform.position, myTarget.transform.position) <= 15f) {
+			if (!dead && Vector3.Distance (this.gameObject.transform.position, myTarget.transform.position) <= 15f) {
 				isActive = true;		
 			}
 
 			//Active and Attack State
-			if (health == 0) {
+			if (health <= 0) {
 				anim.SetInteger ("doganim", 3);
 				Debug.Log (a++);
 				EnemyDeath ();			

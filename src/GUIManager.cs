@@ -96,8 +96,8 @@ public class GUIManager : MonoBehaviour
     public void OnNext()
     {
         SoundManager.Instance.s1[0].Play();
-        // Time stays frozen after this. In this class only OnRestart and OnResume set timeScale
-        // back to 1.
+        // Time stays frozen after this. In this class only OnRestart, OnResume and OnPlayBtn set
+        // timeScale back to 1.
         Time.timeScale = 0f;
         // LoadLevel takes effect at the end of the frame, so OnPlayInMenu below still runs on this
         // instance.
@@ -300,6 +300,7 @@ public class GUIManager : MonoBehaviour
 
         SoundManager.Instance.s1[0].Play();
         GameManager.Instance.mainstate = GameManager.MainStates.GAME;
+        Time.timeScale = 1f;
 
         // The counters are copied from the LevelManager that exists before the load.
         spearsRemaining = LevelManager.Instance.spears;

@@ -47,8 +47,8 @@ public class GUI_Manager : MonoBehaviour {
 	
 	public void OnPlaybtnLevel_1()
 	{
-		// Unlike the other levels, this sets neither levelno nor the Level pref.
-		Application.LoadLevel (0);
+		PlayerPrefs.SetInt ("Level",1);
+		Application.LoadLevel (2);
 	}
 
 	/// <summary>

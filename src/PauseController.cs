@@ -57,7 +57,7 @@ public class PauseController : MonoBehaviour
     /// </summary>
     public void PauseBtn()
     {
-        LevelManagerold.Instance.pauseBtn.SetActive(true);
+        LevelManagerold.Instance.pauseBtn.SetActive(false);
         SoundLibrary.Instance.sounds[0].Play();
         SoundLibrary.Instance.sounds[4].Pause();
         Pause = true;
@@ -69,6 +69,7 @@ public class PauseController : MonoBehaviour
         SoundLibrary.Instance.sounds[0].Play();
         SoundLibrary.Instance.sounds[4].Play();
         Pause = false;
+        pauseMenu.SetActive(false);
         LevelManagerold.Instance.pauseBtn.SetActive(true);
     }
 

@@ -54,7 +54,7 @@ public class SoliderAI : MonoBehaviour
 		// While the Hit parameter is set, Update skips all movement and attacks.
 		anim.SetTrigger ("Hit");
         health -= 50;
-		if (health ==  0) {
+		if (health <=  0) {
 			Debug.Log(killCount++);
 			EnemyDeath ();
 		}
@@ -122,11 +122,12 @@ public class SoliderAI : MonoBehaviour
 		
 		if (anim.GetBool ("Hit") == false) {
 			// Coming within 2 units makes the soldier active.
-			if (Vector3.Distance (gameObject.transform.position,
+			if (!dead && Vector3.Distance (gameObject.transform.position,
 		                     myTarget.transform.position)
 				<= 2f) {
 				Debug.Log ("@@");
 				isActive = true;
+				isWalking = false;
 				anim.SetBool ("attack", true);
 			}
 			if (isActive) {

@@ -40,13 +40,13 @@ public class SoundManager : MonoBehaviour
     {
         soundOffButton.SetActive(true);
         soundOnButton.SetActive(false);
-        AudioListener.pause = true;
+        AudioListener.pause = false;
     }
 
     public void SoundOFF()
     {
 
-        AudioListener.pause = false;
+        AudioListener.pause = true;
         soundOffButton.SetActive(false);
         soundOnButton.SetActive(true);
     }

@@ -49,7 +49,7 @@ public class policeAI : MonoBehaviour {
       anim.SetTrigger("Hit");
       // Health starts at 100 and each hit takes 50, so the second hit brings it to exactly 0.
       health = health - 50;
-      if (health == 0) {
+      if (health <= 0) {
          Debug.Log(hitLogCount++);
          EnemyDeath();
       }
@@ -110,9 +110,10 @@ public class policeAI : MonoBehaviour {
       if (!anim.GetBool("Hit")) {
 
          // Once set, isActive is only cleared on death, so the guard keeps chasing.
-         if (Vector3.Distance(gameObject.transform.position, myTarget.transform.position) <= 2f) {
+         if (!dead && Vector3.Distance(gameObject.transform.position, myTarget.transform.position) <= 2f) {
             Debug.Log("@@");
             isActive = true;
+            isWalking = false;
          }
 
          if (isActive) {
@@ -132,6 +133,7 @@ public class policeAI : MonoBehaviour {
                timer += Time.deltaTime;
                if (timer >= 1f) {
                   isActive = true;
+                  EnemyAttack();
                   timer = 0;
                }
             }

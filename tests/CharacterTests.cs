@@ -23,7 +23,7 @@ public class CharacterTests : Play
 		Do("dog EnemyHit");
 		Assert.False(dog.dead);
 		Do("dog EnemyHit", "wait 0.9");
-		Assert.Equal((true, 0, false), (dog.dead, LevelManagerold.Instance.totalEnemies, LevelManagerold.Instance.levelClear));
+		Assert.Equal((true, false, 0, false), (dog.dead, dog.isActive, LevelManagerold.Instance.totalEnemies, LevelManagerold.Instance.levelClear));
 		Do("wait 0.2");
 		Assert.True(LevelManagerold.Instance.levelClear);
 		Assert.False(dog);
@@ -45,7 +45,8 @@ public class CharacterTests : Play
 		Assert.False(enemy.isActive);
 		player.transform.position = o.transform.position + new Vector3(1.5f, 0, 0);
 		Do("wait 0.02");
-		Assert.True(enemy.isActive);
+		Assert.Equal((true, false), (enemy.isActive, enemy.isWalking));
+		Assert.Equal(0.9f, player.health, 4);
 		player.transform.position = o.transform.position + new Vector3(0, 0, -10);
 		Do("wait 1");
 		Assert.True(Vector3.Distance(o.transform.position, player.transform.position) < 8.1f);
@@ -70,7 +71,7 @@ public class CharacterTests : Play
 			Do(name + " EnemyHit");
 			Assert.False(enemy.dead);
 			Do(name + " EnemyHit", "wait 0.1", name + " EnemyHit", name + " EnemyDeath");
-			Assert.True(enemy.dead);
+			Assert.True(enemy.dead && !enemy.isActive);
 		}
 		Assert.Equal(1 - 3, LevelManagerold.Instance.totalEnemies);
 	}

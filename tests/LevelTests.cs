@@ -122,10 +122,10 @@ public class LevelTests : Play
 		sounds[1].Play();
 		sounds[4].Play();
 		Do("PauseController PauseBtn");
-		Assert.True(pause.pauseMenu.activeSelf && LevelManagerold.Instance.pauseBtn.activeSelf);
+		Assert.True(pause.pauseMenu.activeSelf && !LevelManagerold.Instance.pauseBtn.activeSelf);
 		Assert.DoesNotContain(sounds, s => s.isPlaying);
 		Do("PauseController ResumeBtn");
-		Assert.Equal((false, true), (pause.Pause, sounds[4].isPlaying));
+		Assert.Equal((false, true, false), (pause.Pause, sounds[4].isPlaying, pause.pauseMenu.activeSelf));
 		Time.timeScale = 0f;
 		Do("PauseController Restart");
 		Assert.Equal((false, 1f), (pause.pauseMenu.activeSelf, Time.timeScale));

@@ -78,7 +78,10 @@ public class MenuTests : Play
 		LevelManager level = LevelManager.Instance;
 		Assert.Equal((3, 12, 100f, 2), (level.targets, level.spears, level.time, level.currentLevel));
 		Assert.True(level.target[2].activeSelf && GUIManager.Instance.targetsObj.activeSelf);
-		Do("GUIManager OnPlayBtn", "wait 0.02");
+		Time.timeScale = 0f;
+		Do("GUIManager OnPlayBtn");
+		Assert.Equal(1f, Time.timeScale);
+		Do("wait 0.02");
 		GUIManager gui = GUIManager.Instance;
 		Assert.Equal((2, States.GAME, "12", "3"), (Application.loadedLevel, State, gui.spears.text, gui.targetS.text));
 		Assert.False(gui.loadingImg.activeSelf);
@@ -151,9 +154,9 @@ public class MenuTests : Play
 		Do("SoundManager MusicOFF");
 		Assert.Equal((0, true, false, true), (PlayerPrefs.GetInt("music"), sound.m1[0].mute, sound.musciOffButton.activeSelf, sound.musciOnButton.activeSelf));
 		Do("SoundManager SoundON");
-		Assert.Equal((true, true, false), (AudioListener.pause, sound.soundOffButton.activeSelf, sound.soundOnButton.activeSelf));
+		Assert.Equal((false, true, false), (AudioListener.pause, sound.soundOffButton.activeSelf, sound.soundOnButton.activeSelf));
 		Do("SoundManager SoundOFF");
-		Assert.Equal((false, false, true), (AudioListener.pause, sound.soundOffButton.activeSelf, sound.soundOnButton.activeSelf));
+		Assert.Equal((true, false, true), (AudioListener.pause, sound.soundOffButton.activeSelf, sound.soundOnButton.activeSelf));
 		foreach ((string effect, AudioSource source) in new[] { ("onButtonClick", sound.s1[0]), ("Death", sound.s1[1]), ("BodyHit", sound.s1[5]),
 			("Explosions", sound.s1[6]), ("EnemyFiringStart", sound.s1[7]), ("PlayMenu", sound.m1[0]) })
 		{

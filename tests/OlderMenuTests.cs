@@ -36,7 +36,7 @@ public class OlderMenuTests : Play
 	{
 		Host.Start();
 		PlayerPrefs.SetInt("unlockedLevels", 2);
-		Do("GUI_Manager OnPlaybtnLevel_1", "wait 0.02", "GUI_Manager Levels");
+		Do("LevelManagerold Home", "wait 0.02", "GUI_Manager Levels");
 		Assert.Equal(new[] { false, false, false, true, true, true }, GUI_Manager.Instance.levelLock.Select(l => l.activeSelf));
 	}
 
@@ -46,8 +46,9 @@ public class OlderMenuTests : Play
 		Host.Start();
 		LevelManagerold old = LevelManagerold.Instance;
 		Do("GUI_Manager OnPlaybtnLevel_1");
-		Assert.Equal((0, -1), (Application.loadedLevel, PlayerPrefs.GetInt("Level", -1)));
+		Assert.Equal((2, 1), (Application.loadedLevel, PlayerPrefs.GetInt("Level", -1)));
 		Assert.NotSame(old, LevelManagerold.Instance);
+		Do("LevelManagerold Home");
 		GUI_Manager menu = GUI_Manager.Instance;
 		old = LevelManagerold.Instance;
 		Do("GUI_Manager OnPlaybtnLevel_4");
