@@ -134,8 +134,8 @@ public class EnemyAI : MonoBehaviour {
 				// This runs every frame while chasing, so it keeps resetting speed to 3 and the
 				// animation to 1.
 				EnemyActive ();
-				CharacterController controller = transform.gameObject.transform.GetComponent <CharacterController> ();
-				transform.gameObject.transform.transform.LookAt (myTarget.transform);
+				CharacterController controller = GetComponent <CharacterController> ();
+				transform.LookAt (myTarget.transform);
 			
 				// Timer starts at 2 in Start, so the first bite lands on the first frame in range.
 				// After that, one bite per second for 0.1 damage.
@@ -157,7 +157,7 @@ public class EnemyAI : MonoBehaviour {
 			//walking State
 			if (isWalking == true) {
 				if (pA) {				
-					CharacterController controller = transform.gameObject.transform.GetComponent <CharacterController> ();
+					CharacterController controller = GetComponent <CharacterController> ();
 					Vector3 targetDir = pointa.transform.position;			
 					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
 					// This turns only part way each frame while moving forward, so the dog curves
@@ -167,7 +167,7 @@ public class EnemyAI : MonoBehaviour {
 					var curSpeed = speed;	
 					controller.SimpleMove (forward * curSpeed);
 				} else if (pB) {				
-					CharacterController controller = transform.gameObject.transform.GetComponent <CharacterController> ();
+					CharacterController controller = GetComponent <CharacterController> ();
 					Vector3 targetDir = pointb.transform.position;			
 					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
@@ -176,7 +176,7 @@ public class EnemyAI : MonoBehaviour {
 					controller.SimpleMove (forward * curSpeed);					
 				} else if (pC) {					
 				
-					CharacterController controller = transform.gameObject.transform.GetComponent <CharacterController> ();
+					CharacterController controller = GetComponent <CharacterController> ();
 					Vector3 targetDir = pointc.transform.position;			
 					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
@@ -186,7 +186,7 @@ public class EnemyAI : MonoBehaviour {
 			
 				} else if (pD) {
 					
-					CharacterController controller = transform.gameObject.transform.GetComponent <CharacterController> ();
+					CharacterController controller = GetComponent <CharacterController> ();
 					Vector3 targetDir = pointd.transform.position;			
 					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		

@@ -132,8 +132,8 @@ public class SoliderAI : MonoBehaviour
 			}
 			if (isActive) {
 				Debug.Log ("@");
-				CharacterController controller = ((Transform)gameObject.transform).GetComponent<CharacterController> ();
-				((Transform)gameObject.transform).transform.LookAt (myTarget.transform);
+				CharacterController controller = GetComponent<CharacterController> ();
+				transform.LookAt (myTarget.transform);
 				// At 2 units or more it walks toward the target. Closer than that, it attacks on
 				// the timer.
 				if (Vector3.Distance (gameObject.transform.position,
@@ -161,7 +161,7 @@ public class SoliderAI : MonoBehaviour
 			{
 				if (pA == true)
 				{
-					CharacterController controller = ((Transform)gameObject.transform).GetComponent<CharacterController>();
+					CharacterController controller = GetComponent<CharacterController>();
 					Vector3 dir = pointa.transform.position;
 					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
 					// The soldier turns gradually and moves along its current facing, so it walks
@@ -175,7 +175,7 @@ public class SoliderAI : MonoBehaviour
 
 				else if (pB == true)
 				{
-					CharacterController controller = ((Transform)gameObject.transform).GetComponent<CharacterController>();
+					CharacterController controller = GetComponent<CharacterController>();
 					Vector3 dir = pointb.transform.position;
 					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
@@ -188,7 +188,7 @@ public class SoliderAI : MonoBehaviour
 
 				else if (pC == true)
 				{
-					CharacterController controller = ((Transform)gameObject.transform).GetComponent<CharacterController>();
+					CharacterController controller = GetComponent<CharacterController>();
 					Vector3 dir = pointc.transform.position;
 					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
@@ -200,7 +200,7 @@ public class SoliderAI : MonoBehaviour
 
 				else if (pD == true)
 				{
-					CharacterController controller = ((Transform)gameObject.transform).GetComponent<CharacterController>();
+					CharacterController controller = GetComponent<CharacterController>();
 					Vector3 dir = pointd.transform.position;
 					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);

@@ -119,8 +119,8 @@ public class policeAI : MonoBehaviour {
          if (isActive) {
             Debug.Log("@");
 
-            CharacterController controller = transform.gameObject.transform.GetComponent<CharacterController>();
-            transform.gameObject.transform.transform.LookAt(myTarget.transform);        //To Look at target transform...
+            CharacterController controller = GetComponent<CharacterController>();
+            transform.LookAt(myTarget.transform);        //To Look at target transform...
             // SimpleMove takes a speed in units per second and adds gravity. The guard stops
             // within 2 units of the target.
             if (Vector3.Distance(gameObject.transform.position, myTarget.transform.position) >= 2) {
@@ -143,7 +143,7 @@ public class policeAI : MonoBehaviour {
             // Exactly one of pA to pD is true at a time. It names the waypoint being walked to,
             // starting at A, and the order loops A, B, C, D, back to A.
             if (pA) {
-               CharacterController controller = transform.gameObject.transform.GetComponent<CharacterController>();
+               CharacterController controller = GetComponent<CharacterController>();
                var target = pointa.transform.position;
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
@@ -152,7 +152,7 @@ public class policeAI : MonoBehaviour {
                controller.SimpleMove(forward * curSpeed);
             }
             else if (pB) {
-               CharacterController controller = transform.gameObject.transform.GetComponent<CharacterController>();
+               CharacterController controller = GetComponent<CharacterController>();
                var target = pointb.transform.position;
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
@@ -161,7 +161,7 @@ public class policeAI : MonoBehaviour {
                controller.SimpleMove(forward * curSpeed);
             }
             else if (pC) {
-               CharacterController controller = transform.gameObject.transform.GetComponent<CharacterController>();
+               CharacterController controller = GetComponent<CharacterController>();
                var target = pointc.transform.position;
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
@@ -170,7 +170,7 @@ public class policeAI : MonoBehaviour {
                controller.SimpleMove(forward * curSpeed);
             }
             else if (pD) {
-               CharacterController controller = transform.gameObject.transform.GetComponent<CharacterController>();
+               CharacterController controller = GetComponent<CharacterController>();
                var target = pointd.transform.position;
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
