@@ -141,10 +141,9 @@ public class EnemyAI : MonoBehaviour {
 				// After that, one bite per second for 0.1 damage.
 				if (Vector3.Distance (this.gameObject.transform.position, myTarget.transform.position) >= 2.0f) {
 					Vector3 forward = transform.TransformDirection (Vector3.forward);			
-					var curSpeed = speed;					
 					// SimpleMove takes units per second, ignores the y part and applies gravity
 					// itself.
-					controller.SimpleMove (forward * curSpeed);
+					controller.SimpleMove (forward * speed);
 				} else {
 					timer += Time.deltaTime;
 					if (timer >= 1f) {
@@ -164,16 +163,14 @@ public class EnemyAI : MonoBehaviour {
 					// toward the waypoint instead of snapping.
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
 					Vector3 forward = transform.TransformDirection (Vector3.forward);	
-					var curSpeed = speed;	
-					controller.SimpleMove (forward * curSpeed);
+					controller.SimpleMove (forward * speed);
 				} else if (pB) {				
 					CharacterController controller = GetComponent <CharacterController> ();
 					Vector3 targetDir = pointb.transform.position;			
 					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
 					Vector3 forward = transform.TransformDirection (Vector3.forward);	
-					var curSpeed = speed;				
-					controller.SimpleMove (forward * curSpeed);					
+					controller.SimpleMove (forward * speed);					
 				} else if (pC) {					
 				
 					CharacterController controller = GetComponent <CharacterController> ();
@@ -181,8 +178,7 @@ public class EnemyAI : MonoBehaviour {
 					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
 					Vector3 forward = transform.TransformDirection (Vector3.forward);	
-					var curSpeed = speed;				
-					controller.SimpleMove (forward * curSpeed);					
+					controller.SimpleMove (forward * speed);					
 			
 				} else if (pD) {
 					
@@ -191,8 +187,7 @@ public class EnemyAI : MonoBehaviour {
 					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
 					Vector3 forward = transform.TransformDirection (Vector3.forward);	
-					var curSpeed = speed;				
-					controller.SimpleMove (forward * curSpeed);
+					controller.SimpleMove (forward * speed);
 				}
 			
 				// A waypoint counts as reached inside a box of 1 unit either side on x and z.

@@ -33,8 +33,7 @@ public class LevelManagerold : MonoBehaviour
         levelno = PlayerPrefs.GetInt("Level", 0);
         unlockedLevelsManager = PlayerPrefs.GetInt("unlockedLevels", 0);
         Debug.Log("levelFail");
-        int curLevel = PlayerPrefs.GetInt("Level", 0);
-        level = curLevel;
+        level = PlayerPrefs.GetInt("Level", 0);
         enemies = GameObject.FindGameObjectsWithTag("Enemy");
         totalEnemies = enemies.Length;
         // Every scene that has this component starts at normal speed.

@@ -141,10 +141,9 @@ public class SoliderAI : MonoBehaviour
 					>= 2f) {
 					anim.SetBool ("attack", false);
 					Vector3 forward = transform.TransformDirection (Vector3.forward);
-					float curSpeed = speed;
 					// SimpleMove takes units per second and adds gravity, so no deltaTime factor
 					// is needed.
-					controller.SimpleMove (forward * curSpeed);
+					controller.SimpleMove (forward * speed);
 				} else {
 
 					// The timer resets after each attack, so attacks come at most once per second
@@ -168,8 +167,7 @@ public class SoliderAI : MonoBehaviour
 					// in an arc toward the waypoint.
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
-					float curSpeed = speed;
-					controller.SimpleMove(forward * curSpeed);
+					controller.SimpleMove(forward * speed);
 
 				}
 
@@ -181,8 +179,7 @@ public class SoliderAI : MonoBehaviour
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
-					float curSpeed = speed;
-					controller.SimpleMove(forward * curSpeed);
+					controller.SimpleMove(forward * speed);
 
 				}
 
@@ -194,8 +191,7 @@ public class SoliderAI : MonoBehaviour
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
-					float curSpeed = speed;
-					controller.SimpleMove(forward * curSpeed);
+					controller.SimpleMove(forward * speed);
 				}
 
 				else if (pD == true)
@@ -206,8 +202,7 @@ public class SoliderAI : MonoBehaviour
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
-					float curSpeed = speed;
-					controller.SimpleMove(forward * curSpeed);
+					controller.SimpleMove(forward * speed);
 
 				}
 

@@ -126,8 +126,7 @@ public class policeAI : MonoBehaviour {
             if (Vector3.Distance(gameObject.transform.position, myTarget.transform.position) >= 2) {
                anim.SetBool("attack", false);
                Vector3 forward = transform.TransformDirection(Vector3.forward);
-               float curSpeed = speed;
-               controller.SimpleMove(forward * curSpeed);
+               controller.SimpleMove(forward * speed);
             }
             else {
                timer += Time.deltaTime;
@@ -148,8 +147,7 @@ public class policeAI : MonoBehaviour {
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
                Vector3 forward = transform.TransformDirection(Vector3.forward);
-               float curSpeed = speed;
-               controller.SimpleMove(forward * curSpeed);
+               controller.SimpleMove(forward * speed);
             }
             else if (pB) {
                CharacterController controller = GetComponent<CharacterController>();
@@ -157,8 +155,7 @@ public class policeAI : MonoBehaviour {
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
                Vector3 forward = transform.TransformDirection(Vector3.forward);
-               float curSpeed = speed;
-               controller.SimpleMove(forward * curSpeed);
+               controller.SimpleMove(forward * speed);
             }
             else if (pC) {
                CharacterController controller = GetComponent<CharacterController>();
@@ -166,8 +163,7 @@ public class policeAI : MonoBehaviour {
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
                Vector3 forward = transform.TransformDirection(Vector3.forward);
-               float curSpeed = speed;
-               controller.SimpleMove(forward * curSpeed);
+               controller.SimpleMove(forward * speed);
             }
             else if (pD) {
                CharacterController controller = GetComponent<CharacterController>();
@@ -175,8 +171,7 @@ public class policeAI : MonoBehaviour {
                //rotate to face the waypoint
                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target - transform.position, Vector3.up), Time.deltaTime * smooth);
                Vector3 forward = transform.TransformDirection(Vector3.forward);
-               float curSpeed = speed;
-               controller.SimpleMove(forward * curSpeed);
+               controller.SimpleMove(forward * speed);
             }
 
             if (pA) {
