@@ -26,7 +26,7 @@ public class EnemyAI : MonoBehaviour {
 	
 	public float smooth = 2.0f;
 	public bool dead;
-	int a=1;
+	int deathLogCount=1;
 	
 	private bool pB,pC,pD;
 	void Start ()
@@ -51,7 +51,7 @@ public class EnemyAI : MonoBehaviour {
 		health -= 50;
 		if (health <= 0) {
 			
-								Debug.Log (a++);
+								Debug.Log (deathLogCount++);
 								EnemyDeath ();
 						} else {
 								EnemyActive ();
@@ -125,7 +125,7 @@ public class EnemyAI : MonoBehaviour {
 			//Active and Attack State
 			if (health <= 0) {
 				anim.SetInteger ("doganim", 3);
-				Debug.Log (a++);
+				Debug.Log (deathLogCount++);
 				EnemyDeath ();			
 			}	
 		

@@ -27,12 +27,12 @@ public class ScoreManager : MonoBehaviour
     /// Turns seconds into mm:ss with zero padding. For example 125 gives "02:05" and 600 gives
     /// "10:00".
     /// </summary>
-    public string GetTimeString(int timeTkn)
+    public string GetTimeString(int seconds)
     {
 
         // Minutes are not capped, so 6000 gives "100:00".
-        int min = timeTkn / 60;
-        int sec = timeTkn % 60;
+        int min = seconds / 60;
+        int sec = seconds % 60;
 
         if (sec < 10 && min < 10)
         {

@@ -55,7 +55,7 @@ public class SoliderAI : MonoBehaviour
 		anim.SetTrigger ("Hit");
         health -= 50;
 		if (health <=  0) {
-			Debug.Log(killCount++);
+			Debug.Log(deathLogCount++);
 			EnemyDeath ();
 		}
         else
@@ -80,7 +80,7 @@ public class SoliderAI : MonoBehaviour
         EnemyAttack();
     }
 
-	int killCount = 1;
+	int deathLogCount = 1;
     public void EnemyDeath()
     {
         // Stops one soldier being counted twice if it is hit again in the 1.3 s before it is

@@ -22,7 +22,7 @@ public class policeAI : MonoBehaviour {
    public float smooth = 2.0f;
    public float timer;
    protected static policeAI instance;
-   int hitLogCount = 1;
+   int deathLogCount = 1;
 
    public static policeAI Instance {
       get { return instance; }
@@ -50,7 +50,7 @@ public class policeAI : MonoBehaviour {
       // Health starts at 100 and each hit takes 50, so the second hit brings it to exactly 0.
       health = health - 50;
       if (health <= 0) {
-         Debug.Log(hitLogCount++);
+         Debug.Log(deathLogCount++);
          EnemyDeath();
       }
       else {
