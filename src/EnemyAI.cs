@@ -157,8 +157,8 @@ public class EnemyAI : MonoBehaviour {
 			if (isWalking == true) {
 				if (pA) {				
 					CharacterController controller = GetComponent <CharacterController> ();
-					Vector3 targetDir = pointa.transform.position;			
-					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
+					Vector3 target = pointa.transform.position;			
+					Quaternion rotation = Quaternion.LookRotation (target - transform.position, Vector3.up);
 					// This turns only part way each frame while moving forward, so the dog curves
 					// toward the waypoint instead of snapping.
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
@@ -166,16 +166,16 @@ public class EnemyAI : MonoBehaviour {
 					controller.SimpleMove (forward * speed);
 				} else if (pB) {				
 					CharacterController controller = GetComponent <CharacterController> ();
-					Vector3 targetDir = pointb.transform.position;			
-					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
+					Vector3 target = pointb.transform.position;			
+					Quaternion rotation = Quaternion.LookRotation (target - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
 					Vector3 forward = transform.TransformDirection (Vector3.forward);	
 					controller.SimpleMove (forward * speed);					
 				} else if (pC) {					
 				
 					CharacterController controller = GetComponent <CharacterController> ();
-					Vector3 targetDir = pointc.transform.position;			
-					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
+					Vector3 target = pointc.transform.position;			
+					Quaternion rotation = Quaternion.LookRotation (target - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
 					Vector3 forward = transform.TransformDirection (Vector3.forward);	
 					controller.SimpleMove (forward * speed);					
@@ -183,8 +183,8 @@ public class EnemyAI : MonoBehaviour {
 				} else if (pD) {
 					
 					CharacterController controller = GetComponent <CharacterController> ();
-					Vector3 targetDir = pointd.transform.position;			
-					Quaternion rotation = Quaternion.LookRotation (targetDir - transform.position, Vector3.up);
+					Vector3 target = pointd.transform.position;			
+					Quaternion rotation = Quaternion.LookRotation (target - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * smooth);		
 					Vector3 forward = transform.TransformDirection (Vector3.forward);	
 					controller.SimpleMove (forward * speed);

@@ -161,8 +161,8 @@ public class SoliderAI : MonoBehaviour
 				if (pA == true)
 				{
 					CharacterController controller = GetComponent<CharacterController>();
-					Vector3 dir = pointa.transform.position;
-					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
+					Vector3 target = pointa.transform.position;
+					Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
 					// The soldier turns gradually and moves along its current facing, so it walks
 					// in an arc toward the waypoint.
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
@@ -174,8 +174,8 @@ public class SoliderAI : MonoBehaviour
 				else if (pB == true)
 				{
 					CharacterController controller = GetComponent<CharacterController>();
-					Vector3 dir = pointb.transform.position;
-					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
+					Vector3 target = pointb.transform.position;
+					Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
@@ -186,8 +186,8 @@ public class SoliderAI : MonoBehaviour
 				else if (pC == true)
 				{
 					CharacterController controller = GetComponent<CharacterController>();
-					Vector3 dir = pointc.transform.position;
-					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
+					Vector3 target = pointc.transform.position;
+					Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
@@ -197,8 +197,8 @@ public class SoliderAI : MonoBehaviour
 				else if (pD == true)
 				{
 					CharacterController controller = GetComponent<CharacterController>();
-					Vector3 dir = pointd.transform.position;
-					Quaternion rotation = Quaternion.LookRotation(dir - transform.position, Vector3.up);
+					Vector3 target = pointd.transform.position;
+					Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
