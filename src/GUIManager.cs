@@ -221,7 +221,7 @@ public class GUIManager : MonoBehaviour
     }
     public void ShowAd()
     {
-        Adsapi.instance.HeyZapShowInterstitial();
+        Adsapi.Instance.HeyZapShowInterstitial();
 
     }
 

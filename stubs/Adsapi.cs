@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class Adsapi : MonoBehaviour
 {
-	public static Adsapi instance;
+	static Adsapi instance;
 	public int interstitials;
 
 	public static Adsapi Instance
